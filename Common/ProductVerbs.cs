@@ -4,6 +4,7 @@
  * Each control's static verb handlers call these with the control's name. The file is built into
  * each library.
  */
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -42,24 +43,36 @@ namespace LogicNP
 				MessageBox.Show("The license server refused the key: " + product + " is not activated.", "License Activator");
 		}
 
+		/// <summary>
+		/// Opens an address, file or folder with the desktop's opener. Mono's shell execution does
+		/// not hand a target that is no program to xdg-open, so on Unix it is named.
+		/// </summary>
+		private static void Open(string target)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				Process.Start("xdg-open", "\"" + target + "\"");
+			else
+				Process.Start(target);
+		}
+
 		internal static void Contact()
 		{
-			Process.Start(SupportAddress);
+			Open(SupportAddress);
 		}
 
 		internal static void OpenHelp()
 		{
-			Process.Start(Path.Combine(Folder, "README.md"));
+			Open(Path.Combine(Folder, "README.md"));
 		}
 
 		internal static void OpenSamples()
 		{
-			Process.Start(Folder);
+			Open(Folder);
 		}
 
 		internal static void ViewOrderInfo()
 		{
-			Process.Start(OrderAddress);
+			Open(OrderAddress);
 		}
 	}
 }
