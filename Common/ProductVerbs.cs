@@ -17,11 +17,12 @@ namespace LogicNP
 		internal const string OrderAddress = "https://www.logicnp.com/order";
 
 		/// <summary>
-		/// The library's folder, which also holds the help file and the Advanced sample.
+		/// The library's folder, which also holds the help file and the Advanced sample; where the
+		/// host runs a shadow copy of the library, the folder it was copied from.
 		/// </summary>
 		internal static string Folder
 		{
-			get { return Path.GetDirectoryName(typeof(ProductVerbs).Assembly.Location); }
+			get { return Path.GetDirectoryName(new Uri(typeof(ProductVerbs).Assembly.CodeBase).LocalPath); }
 		}
 
 		internal static void About(string product)
