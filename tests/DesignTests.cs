@@ -205,5 +205,104 @@ namespace LogicNP.Tests
 			});
 			Assert.Equal(Keys.F5, hotKey.HotKey);
 		}
+	
+		[Fact]
+		public void TrayIconsAreAddedRemovedCountedAndPainted()
+		{
+			ShellNotifyIcon notifyIcon = (ShellNotifyIcon)Component("shellNotifyIcon1");
+			GridItem list = Item(notifyIcon, "ImageList");
+			Assert.Equal("(No Icons)", list.PropertyDescriptor.Converter.ConvertToString(notifyIcon.ImageList));
+			string icon = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ico");
+			using (FileStream file = File.Create(icon))
+				SystemIcons.Application.Save(file);
+			string changed = null;
+			((IComponentChangeService)example.Host.GetService(typeof(IComponentChangeService))).ComponentChanged += (s, e) => changed = e.Member.Name;
+			Action<Form> pickIcon = picker =>
+			{
+				Ui.Find<ComboBox>(picker, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = icon;
+				Ui.Button(picker, "Open").PerformClick();
+			};
+			Ui.Run(() => Verb("shellNotifyIcon1", "Add/Remove Icons...").Invoke(), dialog =>
+			{
+				Ui.Run(() => Ui.Button(dialog, "Add...").PerformClick(), pickIcon);
+				Ui.Run(() => Ui.Button(dialog, "Add...").PerformClick(), pickIcon);
+				Ui.Button(dialog, "Close").PerformClick();
+			});
+			Assert.Equal("(2 Icons)", list.PropertyDescriptor.Converter.ConvertToString(notifyIcon.ImageList));
+			Assert.Equal("ImageList", changed);
+
+			UITypeEditor listEditor = (UITypeEditor)list.PropertyDescriptor.GetEditor(typeof(UITypeEditor));
+			Ui.Run(() => listEditor.EditValue((ITypeDescriptorContext)list, new EditorService(), notifyIcon.ImageList), dialog =>
+			{
+				ListView icons = Ui.Find<ListView>(dialog);
+				icons.Items[1].Selected = true;
+				Ui.Button(dialog, "Remove").PerformClick();
+				Assert.Equal(1, icons.Items.Count);
+				Ui.Button(dialog, "Close").PerformClick();
+			});
+			Assert.Equal("(1 Icon)", list.PropertyDescriptor.Converter.ConvertToString(notifyIcon.ImageList));
+
+			GridItem index = Item(notifyIcon, "IconIndex");
+			UITypeEditor indexEditor = (UITypeEditor)index.PropertyDescriptor.GetEditor(typeof(UITypeEditor));
+			Assert.True(indexEditor.GetPaintValueSupported((ITypeDescriptorContext)index));
+			Assert.Equal(Color.FromArgb(255, 255, 255), Paint(indexEditor, index, 1));
+			Assert.NotEqual(Color.FromArgb(255, 255, 255), Paint(indexEditor, index, 0));
+		}
+
+		/// <summary>
+		/// Paints the icon of that index on white and returns the colour at its middle.
+		/// </summary>
+		private static Color Paint(UITypeEditor editor, GridItem context, int index)
+		{
+			using (Bitmap bitmap = new Bitmap(32, 32))
+			{
+				using (Graphics graphics = Graphics.FromImage(bitmap))
+				{
+					graphics.Clear(Color.White);
+					editor.PaintValue(new PaintValueEventArgs((ITypeDescriptorContext)context, index, graphics, new Rectangle(0, 0, 32, 32)));
+				}
+				Color middle = bitmap.GetPixel(16, 16);
+				return Color.FromArgb(middle.R, middle.G, middle.B);
+			}
+		}
+
+		[Fact]
+		public void TaskEditorsStoreTheAccountAndTheTriggers()
+		{
+			Environment.SetEnvironmentVariable("TASK_SCHEDULER_FOLDER", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+			TaskScheduler scheduler = (TaskScheduler)Component("taskScheduler1");
+			Task task = scheduler.OpenTask("Backup");
+			GridItem application = Item(task, "ApplicationName");
+			UITypeEditor accountEditor = (UITypeEditor)application.PropertyDescriptor.GetEditor(typeof(UITypeEditor));
+			object value = null;
+			Ui.Run(() => value = accountEditor.EditValue((ITypeDescriptorContext)application, new EditorService(), "old.exe"), dialog =>
+			{
+				TextBox[] boxes = { Ui.Find<TextBox>(dialog, b => b.Top == 10), Ui.Find<TextBox>(dialog, b => b.Top == 36), Ui.Find<TextBox>(dialog, b => b.Top == 62) };
+				Assert.Equal("old.exe", boxes[2].Text);
+				boxes[0].Text = "alice";
+				boxes[1].Text = "secret";
+				boxes[2].Text = "backup.exe";
+				Ui.Button(dialog, "OK").PerformClick();
+			});
+			Assert.Equal("backup.exe", value);
+			Task saved = scheduler.OpenTask("Backup");
+			Assert.Equal("alice", saved.GetAccountInformation());
+			Assert.Equal("backup.exe", saved.ApplicationName);
+			Ui.Run(() => accountEditor.EditValue((ITypeDescriptorContext)application, new EditorService(), "backup.exe"), dialog =>
+			{
+				Assert.Equal("alice", Ui.Find<TextBox>(dialog, b => b.Top == 10).Text);
+				Ui.Button(dialog, "Cancel").PerformClick();
+			});
+
+			object triggerEditor = Item(saved, "Triggers").PropertyDescriptor.GetEditor(typeof(UITypeEditor));
+			Type[] kinds = (Type[])triggerEditor.GetType().GetMethod("CreateNewItemTypes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(triggerEditor, null);
+			Assert.Equal(new[] { typeof(RunOnceTrigger), typeof(EventTrigger), typeof(DailyTrigger), typeof(WeeklyTrigger), typeof(MonthlyTrigger), typeof(MonthlyDOWTrigger) }, kinds);
+			foreach (Type kind in kinds)
+				saved.Triggers.Add((Trigger)Activator.CreateInstance(kind));
+			saved.Save();
+			Task reopened = scheduler.OpenTask("Backup");
+			Assert.Equal(kinds, reopened.Triggers.Select(t => t.GetType()));
+			Assert.Equal("alice", reopened.GetAccountInformation());
+		}
 	}
 }

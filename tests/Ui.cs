@@ -29,8 +29,10 @@ namespace LogicNP.Tests
 				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 					if (form.Visible && seen.Add(form))
 					{
+						timer.Stop();
 						try { handlers[next++](form); }
 						catch (Exception e) { failure = failure ?? e; form.Close(); }
+						timer.Start();
 					}
 			};
 			timer.Start();
