@@ -54,7 +54,7 @@ namespace DesignExample
 			}
 			cmbComponents.DropDownStyle = ComboBoxStyle.DropDownList;
 			cmbComponents.Dock = DockStyle.Top;
-			cmbComponents.SelectedIndexChanged += delegate { selection.SetSelectedComponents(new object[] { Host.Container.Components[cmbComponents.SelectedIndex + 1] }); };
+			cmbComponents.SelectedIndexChanged += new EventHandler(OnComponentChosen);
 			selection.SelectionChanged += delegate { grid.SelectedObject = selection.PrimarySelection; };
 
 			Control view = (Control)surface.View;
@@ -82,9 +82,21 @@ namespace DesignExample
 		{
 			get
 			{
-				IDesigner designer = Host.GetDesigner((IComponent)selection.PrimarySelection);
+				IDesigner designer = Host.GetDesigner((IComponent)grid.SelectedObject);
 				return designer == null ? new DesignerVerbCollection() : designer.Verbs;
 			}
+		}
+
+		/// <summary>
+		/// Shows the chosen component in the grid; a control is also selected on the surface, whose
+		/// selection under Mono takes controls alone.
+		/// </summary>
+		private void OnComponentChosen(object sender, EventArgs e)
+		{
+			IComponent component = Host.Container.Components[cmbComponents.SelectedIndex + 1];
+			grid.SelectedObject = component;
+			if (component is Control)
+				selection.SetSelectedComponents(new object[] { component });
 		}
 
 		private void OnVerbsOpening(object sender, EventArgs e)
