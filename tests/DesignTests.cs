@@ -182,6 +182,8 @@ namespace LogicNP.Tests
 			Assert.DoesNotContain("SetHotKey", code);
 			((SystemHotKey)Component("systemHotKey1")).SetHotKey(Keys.F5, HotKeyModifiers.Control | HotKeyModifiers.Shift);
 			Assert.Contains("this.systemHotKey1.SetHotKey(System.Windows.Forms.Keys.F5, (LogicNP.ShellObjects.HotKeyModifiers.Control | LogicNP.ShellObjects.HotKeyModifiers.Shift));", example.GenerateCode());
+			((SystemHotKey)Component("systemHotKey1")).SetHotKey(Keys.A | Keys.Control, HotKeyModifiers.Alt);
+			Assert.Contains("this.systemHotKey1.SetHotKey((System.Windows.Forms.Keys.A | System.Windows.Forms.Keys.Control), LogicNP.ShellObjects.HotKeyModifiers.Alt);", example.GenerateCode());
 		}
 
 		[Fact]
@@ -288,11 +290,17 @@ namespace LogicNP.Tests
 			Task saved = scheduler.OpenTask("Backup");
 			Assert.Equal("alice", saved.GetAccountInformation());
 			Assert.Equal("backup.exe", saved.ApplicationName);
-			Ui.Run(() => accountEditor.EditValue((ITypeDescriptorContext)application, new EditorService(), "backup.exe"), dialog =>
+			Task changed = scheduler.OpenTask("Backup");
+			changed.SetAccountInformation("bob", null);
+			changed.Save();
+			Ui.Run(() => value = accountEditor.EditValue((ITypeDescriptorContext)application, new EditorService(), "backup.exe"), dialog =>
 			{
 				Assert.Equal("alice", Ui.Find<TextBox>(dialog, b => b.Top == 10).Text);
+				Ui.Find<TextBox>(dialog, b => b.Top == 62).Text = "other.exe";
 				Ui.Button(dialog, "Cancel").PerformClick();
 			});
+			Assert.Equal("backup.exe", value);
+			Assert.Equal("bob", scheduler.OpenTask("Backup").GetAccountInformation());
 
 			object triggerEditor = Item(saved, "Triggers").PropertyDescriptor.GetEditor(typeof(UITypeEditor));
 			Type[] kinds = (Type[])triggerEditor.GetType().GetMethod("CreateNewItemTypes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(triggerEditor, null);

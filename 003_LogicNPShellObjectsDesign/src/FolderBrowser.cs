@@ -111,6 +111,7 @@ namespace LogicNP.ShellObjects.Design
 				ptr3 = SHBrowseForFolder(lpbi);
 				if (ptr3 == IntPtr.Zero)
 				{
+					Marshal.FreeHGlobal(pszPath);
 					return DialogResult.Cancel;
 				}
 				SHGetPathFromIDList(ptr3, pszPath);

@@ -33,6 +33,7 @@ namespace LogicNP.ShellObjects.Design
 					
 					editor.notifyIcon = notifyIcon;
 					editor.ShowDialog();
+					editor.Dispose();
 					
 					notifyIcon.OnDesignTimeChanged();
 				}

@@ -50,6 +50,8 @@ namespace LogicNP.ShellObjects.Design
 				editor.ShowDialog();
 
 				editor.notifyIcon.OnDesignTimeChanged();
+
+				editor.Dispose();
 			}
 			catch(Exception ex)
 			{

@@ -47,6 +47,8 @@ namespace LogicNP.ShellObjects.Design
 				form.systemHotKey = Component as SystemHotKey;
 				
 				form.ShowDialog();
+
+				form.Dispose();
 			}
 			catch(Exception ex)
 			{

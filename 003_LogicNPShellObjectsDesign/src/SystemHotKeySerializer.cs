@@ -29,7 +29,7 @@ namespace LogicNP.ShellObjects.Design
 		}
 
 		/// <summary>
-		/// Splits the converter's invariant text on commas and chains the names left to right with
+		/// Splits the value's member-name text on commas and chains the names left to right with
 		/// bitwise OR. For text "Control, Shift", the result is Control | Shift, each name
 		/// qualified by the enum type. A value that is not an enum yields null.
 		/// </summary>
@@ -39,11 +39,11 @@ namespace LogicNP.ShellObjects.Design
 			
 			if (value is Enum)
 			{
-				string[] enumValues = TypeDescriptor.GetConverter(value.GetType()).ConvertToInvariantString(value).Split(',');
+				string[] enumValues = value.ToString().Split(',');
 				System.CodeDom.CodeTypeReferenceExpression	typeExp = new System.CodeDom.CodeTypeReferenceExpression(value.GetType());
 				foreach (string s in enumValues)
 				{
-					// Trim drops the space that follows each comma in the converter's text.
+					// Trim drops the space that follows each comma in that text.
 					string trim = s.Trim();
 					System.CodeDom.CodeExpression current = new System.CodeDom.CodeFieldReferenceExpression(typeExp, trim);
 					if (result == null)

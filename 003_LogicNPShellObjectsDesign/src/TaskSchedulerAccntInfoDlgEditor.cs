@@ -1,9 +1,9 @@
 /*
  * Edits a scheduled task's account and application through a dialog. On the first edit, it opens
  * the saved task by name, preloads the dialog with its account and application name, and keeps the
- * dialog for later edits. After the dialog closes, the task is reopened and the user and password
- * are stored. The application name is then written back, the task is saved, and the name is
- * returned as the new property value.
+ * dialog for later edits. After the dialog closes with OK, the task is reopened and the user and
+ * password are stored. The application name is then written back, the task is saved, and the name
+ * is returned as the new property value. Cancel leaves the task and the value as they were.
  */
 using System;
 using System.Drawing.Design;
@@ -62,30 +62,38 @@ namespace LogicNP.ShellObjects.Design
 				if ( value is string )
 					accntInfoDlg.application = (string)value;
 
-				accntInfoDlg.ShowDialog();
+				if ( accntInfoDlg.ShowDialog() != System.Windows.Forms.DialogResult.OK )
+					return value;
 				
 				Task					task = (Task)context.Instance;
 				TaskScheduler			ts = new TaskScheduler();
 				
 				task = ts.OpenTask(task.Name);
 				
-				// An empty password is passed as null rather than as empty text.
-				if ( accntInfoDlg.password == "" )
+				try
 				{
-					task.SetAccountInformation(accntInfoDlg.user, null );
+					// An empty password is passed as null rather than as empty text.
+					if ( accntInfoDlg.password == "" )
+					{
+						task.SetAccountInformation(accntInfoDlg.user, null );
+					}
+					else
+					{
+						task.SetAccountInformation(accntInfoDlg.user, accntInfoDlg.password );
+					}
+					
+					value = accntInfoDlg.application;
+					
+					task.ApplicationName = (string)value;
+					
+					task.Save();
 				}
-				else
+				finally
 				{
-					task.SetAccountInformation(accntInfoDlg.user, accntInfoDlg.password );
+					task.Close();
+					
+					ts.Dispose();
 				}
-				
-				value = accntInfoDlg.application;
-				
-				task.ApplicationName = (string)value;
-				
-				task.Save();
-				
-				task.Close();
 			}
 
 			return value;
