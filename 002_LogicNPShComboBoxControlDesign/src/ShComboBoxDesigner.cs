@@ -106,13 +106,13 @@ namespace LogicNP.ShComboBoxControl.Design {
 					// Path adds 1 and ShellInfotip adds 2, so checking only ShellInfotip gives 2
 					// and checking both gives 3; Enum.ToObject converts that number to the
 					// property's type.
-					int i = 0;
+					int tooltipType = 0;
 					if (checkedIndices.Contains(0))
-						i = 1;
+						tooltipType = 1;
 					if (checkedIndices.Contains(1))
-						i += 2;
+						tooltipType += 2;
 
-					return Enum.ToObject(context.PropertyDescriptor.PropertyType, i);
+					return Enum.ToObject(context.PropertyDescriptor.PropertyType, tooltipType);
 				}
 			}
 			return value;

@@ -88,14 +88,14 @@ namespace LogicNP.ShellObjects.Design
 			{
 				return DialogResult.Cancel;
 			}
-			int num = ((int) this.publicOptions) | ((int) this.privateOptions);
-			// The Style flags and the private options are merged. When bit 0x40 is set in the
+			int flags = ((int) this.publicOptions) | ((int) this.privateOptions);
+			// The Style flags and the private options are merged. When NewDialogStyle is set in the
 			// result, OLE is required on the thread before the dialog opens.
-			if ((num & 0x40) != 0)
+			if ((flags & (int) FolderBrowserStyles.NewDialogStyle) != 0)
 			{
 				Application.OleRequired();
 			}
-			IntPtr ptr3 = IntPtr.Zero;
+			IntPtr pidlResult = IntPtr.Zero;
 			try
 			{
 				BROWSEINFO lpbi = new BROWSEINFO();
@@ -104,17 +104,17 @@ namespace LogicNP.ShellObjects.Design
 				lpbi.hwndOwner = hWndOwner;
 				lpbi.pszDisplayName = pszPath;
 				lpbi.lpszTitle = this.descriptionText;
-				lpbi.ulFlags = num;
+				lpbi.ulFlags = flags;
 				lpbi.lpfn = IntPtr.Zero;
 				lpbi.lParam = IntPtr.Zero;
 				lpbi.iImage = 0;
-				ptr3 = SHBrowseForFolder(lpbi);
-				if (ptr3 == IntPtr.Zero)
+				pidlResult = SHBrowseForFolder(lpbi);
+				if (pidlResult == IntPtr.Zero)
 				{
 					Marshal.FreeHGlobal(pszPath);
 					return DialogResult.Cancel;
 				}
-				SHGetPathFromIDList(ptr3, pszPath);
+				SHGetPathFromIDList(pidlResult, pszPath);
 				this.directoryPath = Marshal.PtrToStringAuto(pszPath);
 				Marshal.FreeHGlobal(pszPath);
 			}
@@ -124,9 +124,9 @@ namespace LogicNP.ShellObjects.Design
 				// list is always freed.
 				IMalloc shmalloc = GetSHMalloc();
 				shmalloc.Free(pidlRoot);
-				if (ptr3 != IntPtr.Zero)
+				if (pidlResult != IntPtr.Zero)
 				{
-					shmalloc.Free(ptr3);
+					shmalloc.Free(pidlResult);
 				}
 			}
 			return DialogResult.OK;

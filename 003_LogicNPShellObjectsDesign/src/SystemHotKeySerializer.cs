@@ -44,8 +44,7 @@ namespace LogicNP.ShellObjects.Design
 				foreach (string s in enumValues)
 				{
 					// Trim drops the space that follows each comma in that text.
-					string trim = s.Trim();
-					System.CodeDom.CodeExpression current = new System.CodeDom.CodeFieldReferenceExpression(typeExp, trim);
+					System.CodeDom.CodeExpression current = new System.CodeDom.CodeFieldReferenceExpression(typeExp, s.Trim());
 					if (result == null)
 					{
 						result = current;
@@ -77,12 +76,12 @@ namespace LogicNP.ShellObjects.Design
 			//
 			System.CodeDom.CodeFieldReferenceExpression			controlExp = new System.CodeDom.CodeFieldReferenceExpression(thisRef, name);
 
-			System.CodeDom.CodeExpression ce1 = SerializeEnum(manager, systemHotKey.HotKey) as System.CodeDom.CodeExpression;
-			System.CodeDom.CodeExpression ce2 = SerializeEnum(manager, systemHotKey.HotKeyModifiers) as System.CodeDom.CodeExpression;
+			System.CodeDom.CodeExpression keyExp = SerializeEnum(manager, systemHotKey.HotKey) as System.CodeDom.CodeExpression;
+			System.CodeDom.CodeExpression modifiersExp = SerializeEnum(manager, systemHotKey.HotKeyModifiers) as System.CodeDom.CodeExpression;
 
-			System.CodeDom.CodeMethodInvokeExpression	matrix = new System.CodeDom.CodeMethodInvokeExpression(controlExp, "SetHotKey", new System.CodeDom.CodeExpression[]{ ce1, ce2 });
+			System.CodeDom.CodeMethodInvokeExpression	setHotKeyExp = new System.CodeDom.CodeMethodInvokeExpression(controlExp, "SetHotKey", new System.CodeDom.CodeExpression[]{ keyExp, modifiersExp });
 			
-			codeStatements.Add(matrix);
+			codeStatements.Add(setHotKeyExp);
 			
 			return codeObject;
 
